@@ -10,6 +10,11 @@ namespace RemitoProcesoXML.Tests
 {
     public class DomicilioTests
     {
+        static string[] Campos(DomicilioImportador leido)
+        {
+            return new[] { leido.Nombre, leido.Domicilio, leido.Cuit, leido.CodigoPostal, leido.Localidad };
+        }
+
         [Fact]
         public void ElProgramaAbreLaVentanaAltaDeDomicilio()
         {
@@ -40,12 +45,8 @@ namespace RemitoProcesoXML.Tests
             ((Button)ventana.Controls["btn_aceptar"]).PerformClick();
 
             Assert.True(ventana.IsDisposed);
-            DomicilioImportador leido = DomicilioImportadorSA.selectById(BaseDePrueba.IdPorCuit("30-00000001-1"));
-            Assert.Equal("IMPORTADORA SUR", leido.Nombre);
-            Assert.Equal("AV. CORRIENTES 1234", leido.Domicilio);
-            Assert.Equal("30-00000001-1", leido.Cuit);
-            Assert.Equal("C1043", leido.CodigoPostal);
-            Assert.Equal("CABA", leido.Localidad);
+            Assert.Equal(new[] { "IMPORTADORA SUR", "AV. CORRIENTES 1234", "30-00000001-1", "C1043", "CABA" },
+                Campos(DomicilioImportadorSA.selectById(BaseDePrueba.IdPorCuit("30-00000001-1"))));
         }
 
         [Fact]
@@ -72,12 +73,7 @@ namespace RemitoProcesoXML.Tests
 
             ABMDomicilio.getInstancia.modificarDomicilio(id, "CALLE 2", "30-00000003-3", "2000", "CORDOBA", "NUEVO");
 
-            DomicilioImportador leido = DomicilioImportadorSA.selectById(id);
-            Assert.Equal("CALLE 2", leido.Domicilio);
-            Assert.Equal("30-00000003-3", leido.Cuit);
-            Assert.Equal("2000", leido.CodigoPostal);
-            Assert.Equal("CORDOBA", leido.Localidad);
-            Assert.Equal("NUEVO", leido.Nombre);
+            Assert.Equal(new[] { "NUEVO", "CALLE 2", "30-00000003-3", "2000", "CORDOBA" }, Campos(DomicilioImportadorSA.selectById(id)));
         }
 
         [Fact]
@@ -97,11 +93,7 @@ namespace RemitoProcesoXML.Tests
             BaseDePrueba.Ejecutar("INSERT INTO Importadores_Domicilio_PROCESOXML (nombre, domicilio, CUIT, CP, Localidad) VALUES (NULL, 'CALLE 5', @p0, NULL, NULL)", "30-00000005-5");
             int id = BaseDePrueba.IdPorCuit("30-00000005-5");
 
-            DomicilioImportador leido = DomicilioImportadorSA.selectById(id);
-            Assert.Equal("", leido.Nombre);
-            Assert.Equal("", leido.CodigoPostal);
-            Assert.Equal("", leido.Localidad);
-            Assert.Equal("CALLE 5", leido.Domicilio);
+            Assert.Equal(new[] { "", "CALLE 5", "30-00000005-5", "", "" }, Campos(DomicilioImportadorSA.selectById(id)));
             Assert.Null(DomicilioImportadorSA.selectById(id + 100000));
         }
     }

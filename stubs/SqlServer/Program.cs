@@ -217,7 +217,6 @@ static class Servidor
                 {
                     throw new ErrorSql(2812, "Could not find stored procedure '" + procedimiento + "'.");
                 }
-                var argumentos = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 foreach (string nombre in valores.Keys)
                 {
                     if (!definicion.Parametros.Contains(nombre, StringComparer.OrdinalIgnoreCase))
@@ -227,13 +226,13 @@ static class Servidor
                 }
                 foreach (string nombre in definicion.Parametros)
                 {
-                    if (!valores.TryGetValue(nombre, out object valor))
+                    if (!valores.ContainsKey(nombre))
                     {
                         throw new ErrorSql(201, "Procedure or function '" + procedimiento + "' expects parameter '@" + nombre + "', which was not supplied.");
                     }
-                    argumentos[nombre] = valor;
                 }
-                Ejecutar(w, definicion.Cuerpo, argumentos, true);
+                // Every value given is a declared parameter and every parameter has a value.
+                Ejecutar(w, definicion.Cuerpo, valores, true);
             }
         }
         catch (Exception e) when (e is ErrorSql || e is SqliteException)
