@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.IO;
 using RemitoProcesoXML.Conexiones;
 using Xunit;
 
@@ -24,6 +25,27 @@ namespace RemitoProcesoXML.Tests
                     cmd.Parameters.AddWithValue("@p" + i, valores[i] ?? DBNull.Value);
                 }
                 return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// Runs a call in a domain of its own, whose App.config points at a port where nothing
+        /// listens; an exception from the call comes back here. Gives what the call set as "resultado".
+        /// </summary>
+        public static object SinBaseDeDatos(CrossAppDomainDelegate llamada)
+        {
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"connectionStringProcesoXML\" value=\"Data Source=127.0.0.1,1;Connect Timeout=5;Encrypt=False\" /></appSettings></configuration>");
+            AppDomain dominio = AppDomain.CreateDomain("SinBase", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                dominio.DoCallBack(llamada);
+                return dominio.GetData("resultado");
+            }
+            finally
+            {
+                AppDomain.Unload(dominio);
+                File.Delete(config);
             }
         }
 

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using RemitoProcesoXML.Busqueda;
 using Xunit;
@@ -23,6 +24,7 @@ namespace RemitoProcesoXML.Tests
                 new[] { de.Despacho1, de.Cliente, de.DocTransporte, de.CuitImpoExpo, de.CompradorVendedor, de.PesoBrutoBultos, de.CuitTrans, de.MdeTransporte, de.CdeBultos, de.NroDeGuia, de.MatriculaMedioDeTransp, de.InscrpEnIVA });
             Assert.Equal("", DespachoDA.selectByDespacho("26001IC04000002B").Cliente);
             Assert.Null(DespachoDA.selectByDespacho("NO EXISTE"));
+            Assert.Throws<SqlException>(() => BaseDePrueba.SinBaseDeDatos(() => DespachoDA.selectByDespacho("26001IC04000001A")));
         }
 
         [Fact]

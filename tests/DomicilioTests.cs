@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -47,6 +48,7 @@ namespace RemitoProcesoXML.Tests
             Assert.True(ventana.IsDisposed);
             Assert.Equal(new[] { "IMPORTADORA SUR", "AV. CORRIENTES 1234", "30-00000001-1", "C1043", "CABA" },
                 Campos(DomicilioImportadorSA.selectById(BaseDePrueba.IdPorCuit("30-00000001-1"))));
+            Assert.Throws<SqlException>(() => BaseDePrueba.SinBaseDeDatos(() => ABMDomicilio.getInstancia.altaDomicilio("30-00000001-1", "AV. CORRIENTES 1234", "C1043", "CABA", "IMPORTADORA SUR")));
         }
 
         [Fact]
@@ -74,6 +76,7 @@ namespace RemitoProcesoXML.Tests
             ABMDomicilio.getInstancia.modificarDomicilio(id, "CALLE 2", "30-00000003-3", "2000", "CORDOBA", "NUEVO");
 
             Assert.Equal(new[] { "NUEVO", "CALLE 2", "30-00000003-3", "2000", "CORDOBA" }, Campos(DomicilioImportadorSA.selectById(id)));
+            Assert.Throws<SqlException>(() => BaseDePrueba.SinBaseDeDatos(() => ABMDomicilio.getInstancia.modificarDomicilio(1, "CALLE 2", "30-00000003-3", "2000", "CORDOBA", "NUEVO")));
         }
 
         [Fact]
@@ -85,6 +88,7 @@ namespace RemitoProcesoXML.Tests
             ABMDomicilio.getInstancia.bajaDomicilio(id);
 
             Assert.Null(DomicilioImportadorSA.selectById(id));
+            Assert.Throws<SqlException>(() => BaseDePrueba.SinBaseDeDatos(() => ABMDomicilio.getInstancia.bajaDomicilio(1)));
         }
 
         [Fact]

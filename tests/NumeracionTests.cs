@@ -1,5 +1,6 @@
 using System;
-using System.IO;
+using System.Data.SqlClient;
+using System.Windows.Forms;
 using RemitoProcesoXML.NumeracionRemito;
 using Xunit;
 
@@ -17,21 +18,20 @@ namespace RemitoProcesoXML.Tests
             Sql.SetNumeracionActual(12);
 
             Assert.Equal("12", Sql.GetNumeroActual());
+
+            // A failed insert shows its message box (closed here) and then reaches the caller.
+            Assert.Throws<SqlException>(() => BaseDePrueba.SinBaseDeDatos(() =>
+            {
+                var cerrar = new Timer { Interval = 500, Enabled = true };
+                cerrar.Tick += (s, e) => Application.OpenForms[0].Close();
+                Sql.SetNumeracionActual(13);
+            }));
         }
 
         [Fact]
         public void SinBaseDeDatosElNumeroActualEsNulo()
         {
-            // A domain of its own, whose App.config points at a port where nothing listens.
-            string config = Path.GetTempFileName();
-            File.WriteAllText(config, "<configuration><appSettings><add key=\"connectionStringProcesoXML\" value=\"Data Source=127.0.0.1,1;Connect Timeout=5;Encrypt=False\" /></appSettings></configuration>");
-            AppDomain dominio = AppDomain.CreateDomain("SinBase", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
-
-            dominio.DoCallBack(() => AppDomain.CurrentDomain.SetData("numero", Sql.GetNumeroActual() ?? "nulo"));
-
-            Assert.Equal("nulo", dominio.GetData("numero"));
-            AppDomain.Unload(dominio);
-            File.Delete(config);
+            Assert.Equal("nulo", BaseDePrueba.SinBaseDeDatos(() => AppDomain.CurrentDomain.SetData("resultado", Sql.GetNumeroActual() ?? "nulo")));
         }
     }
 }

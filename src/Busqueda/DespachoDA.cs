@@ -8,8 +8,8 @@ namespace RemitoProcesoXML.Busqueda
     public static class DespachoDA
     {
         /// <summary>
-        /// Looks up one dispatch by its number; returns null both when no row matches and when any
-        /// error occurs, so callers cannot tell the two apart.
+        /// Looks up one dispatch by its number; returns null when no row matches and passes any
+        /// error on to the caller.
         /// </summary>
         public static Despacho selectByDespacho(string NroDepacho)
         {
@@ -50,8 +50,7 @@ namespace RemitoProcesoXML.Busqueda
                             de.Cliente = dr["Cliente"].ToString();
                         }
                         // Column names contain spaces and a slash, so they must match the table
-                        // exactly; a renamed column throws IndexOutOfRangeException and the method
-                        // returns null.
+                        // exactly; a renamed column throws IndexOutOfRangeException to the caller.
                         if (!Convert.IsDBNull(dr["Documento de Transporte"]))
                         {
                             de.DocTransporte = dr["Documento de Transporte"].ToString();
@@ -103,8 +102,8 @@ namespace RemitoProcesoXML.Busqueda
             }
             catch (Exception)
             {
-                // Connection, timeout and column-name errors are all swallowed here.
-                return null;
+                // Connection, timeout and column-name errors all go on to the caller.
+                throw;
             }
             finally
             {

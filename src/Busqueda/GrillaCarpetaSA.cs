@@ -11,7 +11,7 @@ namespace RemitoProcesoXML.Busqueda
     {
         /// <summary>
         /// Loads every row of REMITO_PROCESOXML with no filter or paging, so time and memory grow
-        /// with the table; returns null on any error.
+        /// with the table; passes any error on to the caller.
         /// </summary>
         public static GrillaCarpeta SelectAll()
         {
@@ -41,7 +41,7 @@ namespace RemitoProcesoXML.Busqueda
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
     }

@@ -68,9 +68,9 @@ namespace RemitoProcesoXML.Domicilio
             }
             catch (Exception ex)
             {
-                // Any exception ends here, so callers get neither an exception nor a result. A
-                // failed insert looks the same to them as a successful one.
-                return;
+                // Any exception goes on to the caller, so a failed insert is not taken for a
+                // successful one.
+                throw;
             }
         }
 
@@ -103,7 +103,7 @@ namespace RemitoProcesoXML.Domicilio
             }
             catch (Exception ex)
             {
-                return;
+                throw;
             }
         }
 
@@ -131,7 +131,7 @@ namespace RemitoProcesoXML.Domicilio
             }
             catch (Exception ex)
             {
-                return;
+                throw;
             }
         }
 

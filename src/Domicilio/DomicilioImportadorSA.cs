@@ -8,8 +8,8 @@ namespace RemitoProcesoXML.Domicilio
    public class DomicilioImportadorSA
     {
        /// <summary>
-       /// Returns the importer address with the given ID. It returns null both when no row matches
-       /// and when any exception occurs, so the two cases cannot be told apart.
+       /// Returns the importer address with the given ID. It returns null when no row matches and
+       /// passes any exception on to the caller.
        /// </summary>
        public static DomicilioImportador selectById(int id)
         {
@@ -67,7 +67,7 @@ namespace RemitoProcesoXML.Domicilio
             }
             catch (Exception ex)
             {
-                return null;
+                throw;
             }
             finally
             {

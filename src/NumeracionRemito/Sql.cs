@@ -45,7 +45,7 @@ namespace RemitoProcesoXML.NumeracionRemito
 
         /// <summary>
         /// Adds a new row instead of updating one, so the table keeps every number ever stored and
-        /// the current value is its maximum. Errors are shown to the user, not rethrown.
+        /// the current value is its maximum. Errors are shown to the user, then rethrown.
         /// </summary>
         public static void SetNumeracionActual(int numero)
         {
@@ -71,6 +71,7 @@ namespace RemitoProcesoXML.NumeracionRemito
             catch (Exception e)
             {
                 MessageBox.Show("Ha ocurrido un error al guardar el numero de remito" +  e.Message.ToString());
+                throw;
             }
         }
     }
