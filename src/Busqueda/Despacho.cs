@@ -25,7 +25,7 @@ namespace RemitoProcesoXML.Busqueda
         private string _matriculaMedioDeTransp = "";
         private string _inscrpEnIVA = "";
 
-        #region Getep y Setter
+        #region Getter y Setter
 
         /// <summary>
         /// Named with a trailing 1 because a member cannot share the name of its enclosing class.

@@ -11,7 +11,7 @@ namespace RemitoProcesoXML.Busqueda
         /// Looks up one dispatch by its number; returns null when no row matches and passes any
         /// error on to the caller.
         /// </summary>
-        public static Despacho selectByDespacho(string NroDepacho)
+        public static Despacho selectByDespacho(string NroDespacho)
         {
             SqlDataReader dr = null;
 
@@ -30,7 +30,7 @@ namespace RemitoProcesoXML.Busqueda
 
                     // Allows up to 90 seconds instead of the SqlCommand default of 30.
                     cmd.CommandTimeout = 90;
-                    cmd.Parameters.AddWithValue("@DESPACHO", NroDepacho);
+                    cmd.Parameters.AddWithValue("@DESPACHO", NroDespacho);
 
                     dr = cmd.ExecuteReader();
 

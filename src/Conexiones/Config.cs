@@ -10,7 +10,7 @@ namespace RemitoProcesoXML.Conexiones
     {
         // Property para levantar la conectionString
         static AppSettingsReader _confReader = null;
-        static string _connectionStrginProcesoXML = null;
+        static string _connectionStringProcesoXML = null;
 
         private static void confReader()
         {
@@ -28,12 +28,12 @@ namespace RemitoProcesoXML.Conexiones
                 Config.confReader();
                 // Caches only a non-null value; AppSettingsReader throws when the key is missing,
                 // so a missing key throws on every access.
-                if (Config._connectionStrginProcesoXML == null)
+                if (Config._connectionStringProcesoXML == null)
                 {
-                    Config._connectionStrginProcesoXML = (string)Config._confReader.GetValue("connectionStringProcesoXML", typeof(System.String));
+                    Config._connectionStringProcesoXML = (string)Config._confReader.GetValue("connectionStringProcesoXML", typeof(System.String));
                 }
                 
-                return Config._connectionStrginProcesoXML;
+                return Config._connectionStringProcesoXML;
             }
         }
     }

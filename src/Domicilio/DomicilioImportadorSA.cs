@@ -28,7 +28,7 @@ namespace RemitoProcesoXML.Domicilio
                 // others would be ignored.
                 sqlCom_importador.CommandText = "Select * From Importadores_Domicilio_PROCESOXML WHERE ID = @id"; 
                 sqlCom_importador.CommandTimeout = 90; 
-                sqlCom_importador.Parameters.AddWithValue("@Id", id);
+                sqlCom_importador.Parameters.AddWithValue("@id", id);
                 sqlReader_importador = sqlCom_importador.ExecuteReader();
 
                 if (sqlReader_importador.Read())
@@ -38,7 +38,7 @@ namespace RemitoProcesoXML.Domicilio
                     // A NULL column is skipped, leaving that property at its "" default.
                     if (!Convert.IsDBNull(sqlReader_importador["domicilio"]))
                     {
-                        domicilio_importador.Domicilio = sqlReader_importador["domicilio"].ToString();;
+                        domicilio_importador.Domicilio = sqlReader_importador["domicilio"].ToString();
                     }
                     if (!Convert.IsDBNull(sqlReader_importador["CUIT"]))
                     {
