@@ -13,7 +13,7 @@ namespace RemitoProcesoXML
         /// </summary>
         private static string despacho;
         private static string cliente;
-        private static string transporteDocumento;
+        private static string documentoDeTransporte;
         private static string cuitImportadorExportador;
         private static string compradorVendedor;
         private static string pesoBrutoBultos;
@@ -56,13 +56,10 @@ namespace RemitoProcesoXML
             get { return cliente; }
             set { cliente = value; }
         }
-        /// <summary>
-        /// The public name differs from the field that backs it, transporteDocumento.
-        /// </summary>
         public static string DocumentoDeTransporte
         {
-            get { return transporteDocumento; }
-            set { transporteDocumento = value; }
+            get { return documentoDeTransporte; }
+            set { documentoDeTransporte = value; }
         }
         public static string CUITImportadorExportador
         {

@@ -81,23 +81,23 @@ namespace RemitoProcesoXML.Domicilio
         {
             try
             {
-                using (SqlConnection conexionProducto = new SqlConnection(Config.ConnectionStringProcesoXML))
+                using (SqlConnection conexionDomicilio = new SqlConnection(Config.ConnectionStringProcesoXML))
                 {
-                    using (SqlCommand sqlComProducto = new SqlCommand())
+                    using (SqlCommand sqlComDomicilio = new SqlCommand())
                     {
-                        conexionProducto.Open();
-                        sqlComProducto.CommandText = "ModifDomicilio_PROCESOXML";
-                        sqlComProducto.Connection = conexionProducto;
-                        sqlComProducto.CommandType = CommandType.StoredProcedure;
-                        sqlComProducto.CommandTimeout = 90;
+                        conexionDomicilio.Open();
+                        sqlComDomicilio.CommandText = "ModifDomicilio_PROCESOXML";
+                        sqlComDomicilio.Connection = conexionDomicilio;
+                        sqlComDomicilio.CommandType = CommandType.StoredProcedure;
+                        sqlComDomicilio.CommandTimeout = 90;
 
-                        sqlComProducto.Parameters.Add(new SqlParameter("ID", ID));
-                        sqlComProducto.Parameters.Add(new SqlParameter("nombre", nombre));
-                        sqlComProducto.Parameters.Add(new SqlParameter("domicilio", domicilio));
-                        sqlComProducto.Parameters.Add(new SqlParameter("cuit", cuit));
-                        sqlComProducto.Parameters.Add(new SqlParameter("CP", CP));
-                        sqlComProducto.Parameters.Add(new SqlParameter("Localidad", localidad));
-                        sqlComProducto.ExecuteNonQuery();
+                        sqlComDomicilio.Parameters.Add(new SqlParameter("ID", ID));
+                        sqlComDomicilio.Parameters.Add(new SqlParameter("nombre", nombre));
+                        sqlComDomicilio.Parameters.Add(new SqlParameter("domicilio", domicilio));
+                        sqlComDomicilio.Parameters.Add(new SqlParameter("cuit", cuit));
+                        sqlComDomicilio.Parameters.Add(new SqlParameter("CP", CP));
+                        sqlComDomicilio.Parameters.Add(new SqlParameter("Localidad", localidad));
+                        sqlComDomicilio.ExecuteNonQuery();
                     }
                 }
             }
@@ -114,18 +114,18 @@ namespace RemitoProcesoXML.Domicilio
         {
             try
             {
-                using (SqlConnection conexionProducto = new SqlConnection(Config.ConnectionStringProcesoXML))
+                using (SqlConnection conexionDomicilio = new SqlConnection(Config.ConnectionStringProcesoXML))
                 {
-                    using (SqlCommand sqlComProducto = new SqlCommand())
+                    using (SqlCommand sqlComDomicilio = new SqlCommand())
                     {
-                        conexionProducto.Open();
-                        sqlComProducto.CommandText = "BajaDomicilio_PROCESOXML";
-                        sqlComProducto.Connection = conexionProducto;
-                        sqlComProducto.CommandType = CommandType.StoredProcedure;
-                        sqlComProducto.CommandTimeout = 90;
-                        sqlComProducto.Parameters.Add(new SqlParameter("ID", ID));
+                        conexionDomicilio.Open();
+                        sqlComDomicilio.CommandText = "BajaDomicilio_PROCESOXML";
+                        sqlComDomicilio.Connection = conexionDomicilio;
+                        sqlComDomicilio.CommandType = CommandType.StoredProcedure;
+                        sqlComDomicilio.CommandTimeout = 90;
+                        sqlComDomicilio.Parameters.Add(new SqlParameter("ID", ID));
 
-                        sqlComProducto.ExecuteNonQuery();
+                        sqlComDomicilio.ExecuteNonQuery();
                     }
                 }
             }

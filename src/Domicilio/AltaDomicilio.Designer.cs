@@ -19,8 +19,8 @@ namespace RemitoProcesoXML.Domicilio
         {
             this.txt_cuitImportadorDomici = new System.Windows.Forms.TextBox();
             this.txt_importadorDomici = new System.Windows.Forms.TextBox();
-            this.txt_cuit = new System.Windows.Forms.Label();
-            this.txt_domicilio = new System.Windows.Forms.Label();
+            this.lbl_cuit = new System.Windows.Forms.Label();
+            this.lbl_domicilio = new System.Windows.Forms.Label();
             this.btn_aceptar = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.txt_codigoPostal = new System.Windows.Forms.TextBox();
@@ -48,23 +48,23 @@ namespace RemitoProcesoXML.Domicilio
             this.txt_importadorDomici.Size = new System.Drawing.Size(264, 20);
             this.txt_importadorDomici.TabIndex = 1;
             // 
-            // txt_cuit
+            // lbl_cuit
             // 
-            this.txt_cuit.AutoSize = true;
-            this.txt_cuit.Location = new System.Drawing.Point(27, 95);
-            this.txt_cuit.Name = "txt_cuit";
-            this.txt_cuit.Size = new System.Drawing.Size(47, 13);
-            this.txt_cuit.TabIndex = 2;
-            this.txt_cuit.Text = "C.U.I.T.:";
+            this.lbl_cuit.AutoSize = true;
+            this.lbl_cuit.Location = new System.Drawing.Point(27, 95);
+            this.lbl_cuit.Name = "lbl_cuit";
+            this.lbl_cuit.Size = new System.Drawing.Size(47, 13);
+            this.lbl_cuit.TabIndex = 2;
+            this.lbl_cuit.Text = "C.U.I.T.:";
             // 
-            // txt_domicilio
+            // lbl_domicilio
             // 
-            this.txt_domicilio.AutoSize = true;
-            this.txt_domicilio.Location = new System.Drawing.Point(27, 61);
-            this.txt_domicilio.Name = "txt_domicilio";
-            this.txt_domicilio.Size = new System.Drawing.Size(52, 13);
-            this.txt_domicilio.TabIndex = 3;
-            this.txt_domicilio.Text = "Domicilio:";
+            this.lbl_domicilio.AutoSize = true;
+            this.lbl_domicilio.Location = new System.Drawing.Point(27, 61);
+            this.lbl_domicilio.Name = "lbl_domicilio";
+            this.lbl_domicilio.Size = new System.Drawing.Size(52, 13);
+            this.lbl_domicilio.TabIndex = 3;
+            this.lbl_domicilio.Text = "Domicilio:";
             // 
             // btn_aceptar
             // 
@@ -145,8 +145,8 @@ namespace RemitoProcesoXML.Domicilio
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txt_codigoPostal);
             this.Controls.Add(this.btn_aceptar);
-            this.Controls.Add(this.txt_domicilio);
-            this.Controls.Add(this.txt_cuit);
+            this.Controls.Add(this.lbl_domicilio);
+            this.Controls.Add(this.lbl_cuit);
             this.Controls.Add(this.txt_importadorDomici);
             this.Controls.Add(this.txt_cuitImportadorDomici);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -164,8 +164,8 @@ namespace RemitoProcesoXML.Domicilio
 
         private System.Windows.Forms.TextBox txt_cuitImportadorDomici;
         private System.Windows.Forms.TextBox txt_importadorDomici;
-        private System.Windows.Forms.Label txt_cuit;
-        private System.Windows.Forms.Label txt_domicilio;
+        private System.Windows.Forms.Label lbl_cuit;
+        private System.Windows.Forms.Label lbl_domicilio;
         private System.Windows.Forms.Button btn_aceptar;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox txt_codigoPostal;
