@@ -66,7 +66,7 @@ namespace RemitoProcesoXML.Domicilio
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Any exception goes on to the caller, so a failed insert is not taken for a
                 // successful one.
@@ -101,7 +101,7 @@ namespace RemitoProcesoXML.Domicilio
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -129,7 +129,7 @@ namespace RemitoProcesoXML.Domicilio
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

@@ -63,7 +63,7 @@ namespace RemitoProcesoXML.Domicilio
                 {
                     // The CUIT box goes first because of the order of ABMDomicilio.altaDomicilio's
                     // parameters.
-                    ABMDomicilio.getInstancia.altaDomicilio(this.txt_cuitImportadorDomici.Text.ToString(), this.txt_importadorDomici.Text.ToString(),this.txt_codigoPostal.Text.ToString(),this.txt_localidad.Text.ToString(),this.txt_nombre.Text.ToString());
+                    ABMDomicilio.getInstancia.altaDomicilio(this.txt_cuitImportadorDomici.Text, this.txt_importadorDomici.Text,this.txt_codigoPostal.Text,this.txt_localidad.Text,this.txt_nombre.Text);
                 }
                 catch (Exception ex)
                 {

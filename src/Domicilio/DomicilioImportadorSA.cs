@@ -65,7 +65,7 @@ namespace RemitoProcesoXML.Domicilio
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

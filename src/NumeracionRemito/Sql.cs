@@ -14,7 +14,6 @@ namespace RemitoProcesoXML.NumeracionRemito
         public static string GetNumeroActual()
         {
             // De donde Leo desde el app.config, si ocurre un error se devuelve nulo.
-            string numero = "";
             try
             {
                 // Reads the same appSettings key as Config but bypasses its cache; a missing key
@@ -31,9 +30,7 @@ namespace RemitoProcesoXML.NumeracionRemito
 
                     cmd.CommandTimeout = 90;
                     // MAX over an empty table returns DBNull, whose ToString is "", not null.
-                    numero = cmd.ExecuteScalar().ToString();
-
-                    return numero;
+                    return cmd.ExecuteScalar().ToString();
                 }
             }
             catch (Exception)
@@ -70,7 +67,7 @@ namespace RemitoProcesoXML.NumeracionRemito
             }
             catch (Exception e)
             {
-                MessageBox.Show("Ha ocurrido un error al guardar el numero de remito" +  e.Message.ToString());
+                MessageBox.Show("Ha ocurrido un error al guardar el numero de remito" +  e.Message);
                 throw;
             }
         }
